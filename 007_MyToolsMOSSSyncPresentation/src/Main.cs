@@ -415,7 +415,7 @@ namespace My.Tools.MOSSSync.Presentation
         {
             var differenceTypeExplanation = string.Empty;
 
-            if (listDifferenceType == ListDifferenceType.AdditionalViews)
+            if (listDifferenceType == ListDifferenceType.Views)
                 differenceTypeExplanation = "Views.";
             else if (listDifferenceType == ListDifferenceType.ExistsOnlyOnSite)
                 differenceTypeExplanation = "Exists only on site " + site + ".";
@@ -429,7 +429,7 @@ namespace My.Tools.MOSSSync.Presentation
 
             if (viewDifferenceType == ViewDifferenceType.Aggregations)
                 differenceTypeExplanation = "Totals.";
-            else if (viewDifferenceType == ViewDifferenceType.CalendarViewStyle)
+            else if (viewDifferenceType == ViewDifferenceType.CalendarViewStyles)
                 differenceTypeExplanation = "Calender view style.";
             else if (viewDifferenceType == ViewDifferenceType.ExistsOnlyOnSite)
                 differenceTypeExplanation = "Exists only on site " + site + ".";

@@ -94,7 +94,7 @@ namespace My.Tools.MOSSSync.Business.SharePoint
 
                 if (!difference)
                 {
-                    differenceType.Add(ListDifferenceType.None);
+                    differenceType.Add(ListDifferenceType.ExistsOnlyOnSite);
                     differences.Add(new ListDifference(listA, differenceType));
                 }
             }
@@ -123,7 +123,7 @@ namespace My.Tools.MOSSSync.Business.SharePoint
 
                 if (!difference)
                 {
-                    differenceType.Add(ListDifferenceType.None);
+                    differenceType.Add(ListDifferenceType.ExistsOnlyOnSite);
                     differences.Add(new ListDifference(listB, differenceType));
                 }
             }

@@ -235,7 +235,7 @@ namespace My.Tools.MOSSSync.Business.SharePoint
                         }
 
                         // Marks the view as matched even when nothing differed, so it is not
-                        // reported as None below; only the first same-named view in viewsB is
+                        // reported as ExistsOnlyOnSite below; only the first same-named view in viewsB is
                         // compared.
                         difference = true;
                         break;
@@ -244,7 +244,7 @@ namespace My.Tools.MOSSSync.Business.SharePoint
 
                 if (!difference)
                 {
-                    differenceType.Add(ViewDifferenceType.None);
+                    differenceType.Add(ViewDifferenceType.ExistsOnlyOnSite);
                     differences.Add(new ViewDifference(viewA, differenceType));
                 }
             }
