@@ -9,6 +9,7 @@ using My.Tools.MOSSSync.DTO.SharePoint;
 using My.Tools.MOSSSync.DTO.Version;
 using BusinessList = My.Tools.MOSSSync.Business.SharePoint.List;
 using BusinessView = My.Tools.MOSSSync.Business.SharePoint.View;
+using View = My.Tools.MOSSSync.DTO.SharePoint.View;
 
 namespace My.Tools.MOSSSync.Presentation
 {
