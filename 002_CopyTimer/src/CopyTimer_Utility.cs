@@ -796,6 +796,11 @@ namespace CopyTimer
                 }
 
             }
+            catch (ArgumentException) when (uri != null)
+            {
+                // A valid Uri stays one when the runtime refuses to cache default credentials for
+                // NTLM (Mono does); requests then go without them.
+            }
             catch  // Not a valid Uri, treat the location as a local path
             {
                 // Any location that does not parse as an absolute Uri falls back to being treated
