@@ -4,25 +4,19 @@ using System.IO;
 namespace SharePointTools.Tests
 {
     /// <summary>
-    /// A fresh SharePoint stand-in on a free loopback port, serving the sample sites, with the
-    /// working folder (where the programs write their logs and files) moved to a new temporary
-    /// folder for the test's life.
+    /// A fresh SharePoint stand-in on a free loopback port, serving the sample sites, with a new
+    /// temporary working folder.
     /// </summary>
-    public class StandIn : IDisposable
+    public class StandIn : TemporaryFolder
     {
         readonly SharePointServer.SharePointServer server;
-        readonly string previousFolder = Environment.CurrentDirectory;
 
         public string BaseUrl { get; private set; }
-        public string Folder { get; private set; }
 
         public StandIn()
         {
             server = new SharePointServer.SharePointServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sites.xml"));
             BaseUrl = server.Start(0);
-            Folder = Path.Combine(Path.GetTempPath(), "SharePointTools.Tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
-            Environment.CurrentDirectory = Folder;
         }
 
         public string Url(string path)
@@ -38,11 +32,10 @@ namespace SharePointTools.Tests
             return server.FilesFolder + path;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            Environment.CurrentDirectory = previousFolder;
             server.Stop();
-            Directory.Delete(Folder, true);
+            base.Dispose();
         }
     }
 }

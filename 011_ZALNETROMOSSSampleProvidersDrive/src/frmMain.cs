@@ -49,13 +49,11 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
 
         }
 
-        /// <summary>
-        /// The try block is empty, so this button currently does nothing.
-        /// </summary>
         private void cmdSspImportDefault_Click(object sender, EventArgs e)
         {
             try
             {
+                importer.AppImportOneProvider(Common.GetSspWebApplication().Sites[0].Url);
             }
             catch (Exception ex)
             {
