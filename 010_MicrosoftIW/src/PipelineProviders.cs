@@ -3,8 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Administration;
-using Microsoft.SharePoint.Utilities;
-using Microsoft.SharePoint.Workflow;
 using System.Configuration;
 using System.Web.Configuration;
 using System.Collections.ObjectModel;
