@@ -13,11 +13,7 @@ namespace Microsoft.SharePoint.Administration
 {
     public enum SPUrlZone
     {
-        Default,
-        Intranet,
-        Internet,
-        Custom,
-        Extranet
+        Default
     }
 
     public sealed class SPFarm
