@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Web.Security;
+using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Office.Server;
 using Microsoft.Office.Server.UserProfiles;
@@ -14,6 +15,8 @@ using Microsoft.SharePoint;
 using Xunit;
 using ZALNETRO.MOSS.CustomProviders;
 using ZALNETRO.MOSS.CustomTasks;
+using ZALNETRO.MOSS.SampleProviders.Driver;
+using static SharePointTools.Tests.FormDriver;
 
 namespace SharePointTools.Tests
 {
@@ -285,6 +288,41 @@ namespace SharePointTools.Tests
             // A property the store does not define skips that user's commit.
             Assert.NotNull(profiles.SelectSingleNode("/UserProfiles/UserProfile[@AccountName='SqliteMembership:user1']"));
             Assert.Null(Stored(profiles, "SqliteMembership:user1", "Department"));
+        }
+
+        [Fact]
+        public void TheWindowListsTheDefaultImportAndTheErrorOfAnUnknownSite()
+        {
+            AppDomain.Unload(InTheDriver(() =>
+            {
+                using (var form = new frmMain())
+                {
+                    form.Show();
+                    var output = Control<ListBox>(form, "lstOutput");
+                    // A message box would wait for a click: this timer closes it, and the test fails.
+                    bool messageBox = false;
+                    var closer = new Timer { Interval = 3000 };
+                    closer.Tick += (sender, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        {
+                            messageBox = true;
+                            open.Close();
+                        }
+                    };
+                    closer.Start();
+
+                    Control<Button>(form, "cmdAppImportDefault").PerformClick();
+                    Control<TextBox>(form, "urlTxt").Text = "http://nosuchhost";
+                    Control<Button>(form, "cmdAppImportDefault").PerformClick();
+                    closer.Dispose();
+
+                    Assert.False(messageBox);
+                    Assert.Equal(new[] { "Processing Application Import Provider: SqliteImport", "total records processed: 3",
+                        "An error occurred processing import provider : The Web application at http://nosuchhost could not be found." },
+                        output.Items.Cast<string>());
+                }
+            }));
         }
 
         [Fact]

@@ -203,10 +203,9 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
             }
             catch (Exception ex)
             {
-                // If the failure happens before defaultProvider is assigned, for example with a
-                // bad URL, defaultProvider is still null and this line throws from inside the
-                // catch.
-                OnImportError(new ImportErrorArgs(defaultProvider.Name, ex.Message));
+                // A failure before defaultProvider is assigned, for example with a bad URL, names
+                // no provider.
+                OnImportError(new ImportErrorArgs(defaultProvider == null ? string.Empty : defaultProvider.Name, ex.Message));
             }
         }
 

@@ -21,11 +21,9 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
         public frmMain()
         {
             InitializeComponent();
-            // ImportError gets no handler here. A provider failure then raises an event with no
-            // subscriber, which throws, and the button handler shows that exception in a message
-            // box.
             importer.ImportStarted += new Common.ImportStartedHandler(ImportStartedHandler);
             importer.ImportCompleted += new Common.ImportCompletedHandler(ImportCompletedHandler);
+            importer.ImportError += new Common.ImportErrorHandler(ImportErrorHandler);
         }
 
         private void cmdClear_Click(object sender, EventArgs e)
@@ -101,6 +99,11 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
         {
             this.numberOfProfiles = e.NumberProcessed;
             this.lstOutput.Items.Add("total records processed: " + numberOfProfiles);
+        }
+
+        private void ImportErrorHandler(object o, Common.ImportErrorArgs e)
+        {
+            this.lstOutput.Items.Add("An error occurred processing import provider " + e.ProfileName + ": " + e.ErrorMessage);
         }
 
 
