@@ -1,6 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Xml;
 using CopyTimer;
 using Xunit;
 
@@ -42,6 +46,8 @@ namespace SharePointTools.Tests
             AssertResult("Target already exists", utility.CreateFolder(Library("pc")));
             AssertResult("File copied successfully", utility.CopyFile("File2.doc", Library("pc/File2.doc"), true));
             Assert.True(File.Exists(standIn.ServedFile("/sites/perf/Shared Documents/pc/File2.doc")));
+            AssertResult("File copied successfully", utility.CopyFile("File2.doc", Library("pc/File2.doc"), true));
+            AssertResult("Failed. Upload was refused with HTTP Status Code: Conflict", utility.CopyFile("File2.doc", Library("none/File2.doc"), true));
             AssertResult("Destination cannot be a folder", utility.CopyFile("File2.doc", Library("pc"), true));
 
             AssertResult("File deleted successfully", utility.DeleteFile(Library("pc/File2.doc")));
@@ -70,16 +76,46 @@ namespace SharePointTools.Tests
             AssertResult("Target cannot be found", utility.DeleteFolder("copies"));
         }
 
+        [Fact]
+        public void ADownloadSentWithoutALengthIsCopiedWhole()
+        {
+            // A server that streams the file chunked, which the stand-in does not.
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string server = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(server);
+            listener.Start();
+            new Thread(() =>
+            {
+                foreach (string reply in new[] { "<D:multistatus xmlns:D=\"DAV:\" />", new string('x', 5000) })
+                {
+                    var context = listener.GetContext();
+                    context.Response.SendChunked = true;
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes(reply);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+
+            var download = utility.CopyFile(server + "Big.doc", "Big.doc", false);
+            listener.Close();
+
+            AssertResult("File copied successfully", download);
+            Assert.Equal(5000, new FileInfo("Big.doc").Length);
+        }
+
         /// <summary>
         /// Runs CopyTimer.exe in the test's folder with its configuration pointed at the stand-in
-        /// and, where given, another results list; returns what it printed.
+        /// and, where given, another results list or first file; returns what it printed.
         /// </summary>
-        string RunCopyTimer(string resultsList = "CopyTimerResults")
+        string RunCopyTimer(string resultsList = "CopyTimerResults", string file1 = "File1.doc")
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(Path.Combine(bin, "CopyTimer.exe"), "CopyTimer.exe", true);
             File.WriteAllText("CopyTimer.exe.config", File.ReadAllText(Path.Combine(bin, "CopyTimer.exe.config"))
-                .Replace("http://127.0.0.1:8080", standIn.BaseUrl).Replace(">CopyTimerResults<", ">" + resultsList + "<"));
+                .Replace("http://127.0.0.1:8080", standIn.BaseUrl).Replace(">CopyTimerResults<", ">" + resultsList + "<").Replace(">File1.doc<", ">" + file1 + "<"));
             var start = new ProcessStartInfo("mono", "CopyTimer.exe")
             {
                 UseShellExecute = false,
@@ -121,6 +157,18 @@ namespace SharePointTools.Tests
             Assert.Contains("List with that name exists and list type is not custom. Change the list name.", output);
             Assert.DoesNotContain("Test now running", output);
             Assert.Empty(Directory.GetFiles(standIn.Folder, "*.xml"));
+        }
+
+        [Fact]
+        public void ARunUsesTheConfiguredFilesAndPostsItsFailuresToo()
+        {
+            // The library has no such document, and its name holds an ampersand.
+            string output = RunCopyTimer(file1: "R&amp;D.doc");
+
+            Assert.Contains("/Shared Documents/R&D.doc\"", output);
+            Assert.Contains("Source cannot be found", output);
+            Assert.Contains("Results File posted to: ", output);
+            new XmlDocument().Load(standIn.ServedFile("/sites/perf/Lists/CopyTimerResults/Attachments/1/Results.xml"));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using System.Xml;
 using CheckAllItemsSiteDirectory;
 using Xunit;
 using static SharePointTools.Tests.FormDriver;
@@ -17,11 +18,14 @@ namespace SharePointTools.Tests
 
         public SiteDirectoryCheckerTests()
         {
+            // As under a debugger: a control touched from the worker thread throws.
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
             form.Show();
         }
 
         public void Dispose()
         {
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
             form.Dispose();
             standIn.Dispose();
         }
@@ -41,12 +45,13 @@ namespace SharePointTools.Tests
         }
 
         /// <summary>
-        /// Starts the check and pumps messages until the worker has reported its completion.
+        /// Starts the check (unless already started) and pumps messages until the worker has reported its completion.
         /// </summary>
-        void CheckEachSite()
+        void CheckEachSite(bool start = true)
         {
             var worker = Control<BackgroundWorker>(form, "backgroundWorker1");
-            Control<Button>(form, "buttoncheckSites").PerformClick();
+            if (start)
+                Control<Button>(form, "buttoncheckSites").PerformClick();
             var clock = Stopwatch.StartNew();
             while (worker.IsBusy && clock.Elapsed < TimeSpan.FromSeconds(30))
                 Application.DoEvents();
@@ -102,6 +107,49 @@ namespace SharePointTools.Tests
             Assert.Equal("Team One", form._MyTable.Rows[0]["ExistingSite"]);
             Assert.StartsWith("NOT OK: ", (string)form._MyTable.Rows[1]["ExistingSite"]);
             Assert.Equal(1, form._NbOKSite);
+        }
+
+        [Fact]
+        public void A2007UrlWithoutADescriptionIsCheckedToo()
+        {
+            var batch = new XmlDocument().CreateElement("Batch");
+            batch.InnerXml = "<Method ID='1' Cmd='New'><Field Name='Title'>Bare</Field><Field Name='URL'>" + standIn.Url("/sites/team2") + "</Field></Method>";
+            new CopyTimer.ResultsList.Lists { Url = standIn.Url("/_vti_bin/Lists.asmx") }.UpdateListItems("Sites", batch);
+            GetAllSites("Sites", "2007");
+
+            CheckEachSite();
+
+            Assert.Equal("Team Two", form._MyTable.Rows[3]["ExistingSite"]);
+            Assert.Equal("100 percent of the 4 team sites: 3 OK / 1 NON OK", Control<Label>(form, "labelAlert").Text);
+        }
+
+        [Fact]
+        public void AFailureDuringTheCheckIsShownAndNoExportIsOffered()
+        {
+            // The 2003 list has no URL field of the 2007 form.
+            GetAllSites("Sites 2003", "2007");
+
+            CheckEachSite();
+
+            Assert.StartsWith("Error: System.ArgumentException", Control<Label>(form, "labelAlert").Text);
+            Assert.False(Control<Button>(form, "buttonExportXML").Visible);
+        }
+
+        [Fact]
+        public void ASecondStartIsIgnoredAndCancelEndsTheCheckCleanly()
+        {
+            GetAllSites("Sites", "2007");
+            var check = Control<Button>(form, "buttoncheckSites");
+            check.PerformClick();
+            check.PerformClick();
+            Control<Button>(form, "buttonCancelCheck").PerformClick();
+
+            CheckEachSite(false);
+
+            Assert.DoesNotContain("Error", Control<Label>(form, "labelAlert").Text);
+            Assert.Equal(DBNull.Value, form._MyTable.Rows[2]["ExistingSite"]);
+            Assert.False(Control<Button>(form, "buttonCancelCheck").Visible);
+            Assert.True(Control<Button>(form, "buttonExportXML").Visible);
         }
     }
 }

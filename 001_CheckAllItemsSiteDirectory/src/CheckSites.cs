@@ -14,7 +14,8 @@ namespace CheckAllItemsSiteDirectory
         #region fields
         /// <summary>
         /// The three counters are raised by TestExistingTeamSite on the worker thread and read in
-        /// ProgressChanged to build the status text; they are reset only when a list is loaded.
+        /// ProgressChanged to build the status text; they are reset when a list is loaded and when
+        /// a check starts.
         /// </summary>
         public int _NbOKSite;
         public int _NbTotalSite;
@@ -146,12 +147,17 @@ namespace CheckAllItemsSiteDirectory
 
                 // Set Site Directory version
                 _PortalVersion = comboBoxVersion.SelectedItem.ToString();
-                // 2007 rows carry ows_URL and ows_Title. For 2003 the grid keeps the field names
-                // set in the designer.
+                // 2007 rows carry ows_URL and ows_Title, 2003 rows the designer's ows_SiteURL and
+                // ows_siteTitle.
                 if (_PortalVersion == "2007")
                 {
                     dataGridViewTeamSites.Columns["TeamSiteURL"].DataPropertyName = "ows_URL";
                     dataGridViewTeamSites.Columns["TeamSiteTitle"].DataPropertyName = "ows_Title";
+                }
+                else
+                {
+                    dataGridViewTeamSites.Columns["TeamSiteURL"].DataPropertyName = "ows_SiteURL";
+                    dataGridViewTeamSites.Columns["TeamSiteTitle"].DataPropertyName = "ows_siteTitle";
                 }
 
                 // define the Table where to store Datas from Lists.asmx
@@ -256,6 +262,14 @@ namespace CheckAllItemsSiteDirectory
         #region backgroundWorker1
         private void buttoncheckSites_Click(object sender, EventArgs e)
         {
+            // A check already running goes on alone.
+            if (backgroundWorker1.IsBusy)
+            {
+                return;
+            }
+            _NbNONOKSite = 0;
+            _NbOKSite = 0;
+
             // Make the countbar visible
             progressBarTestExistence.Visible = true;
             // Minimum 1 matches the lowest percent ModifyTable reports.
@@ -378,7 +392,8 @@ namespace CheckAllItemsSiteDirectory
                 // if process cancelled
                 if (worker.CancellationPending)
                 {
-                    buttonCancelCheck.Visible = false;
+                    // Controls belong to the form's thread.
+                    BeginInvoke(new MethodInvoker(delegate { buttonCancelCheck.Visible = false; }));
                     // Cancellation is checked only between rows, so a site call already running
                     // finishes first. Setting e.Cancel lets RunWorkerCompleted see the run as
                     // cancelled.
@@ -390,7 +405,8 @@ namespace CheckAllItemsSiteDirectory
                 if (_PortalVersion == "2007")
                 {
                     localTitle = HttpUtility.UrlDecode(Row["ows_URL"].ToString());
-                    localTitle = localTitle.Substring(0, localTitle.IndexOf(",")).Trim();
+                    // "url, description"; a value without a description is the URL alone.
+                    localTitle = localTitle.Split(',')[0].Trim();
                     localTitle = TestExistingTeamSite(localTitle);
                 }
                 else
@@ -400,7 +416,8 @@ namespace CheckAllItemsSiteDirectory
                     localTitle = TestExistingTeamSite(HttpUtility.UrlDecode(Row["ows_siteURL"].ToString()));
                 }
 
-                Row["ExistingSite"] = localTitle;
+                // The grid is bound to the table, so the row changes on the form's thread.
+                Invoke(new MethodInvoker(delegate { Row["ExistingSite"] = localTitle; }));
 
                 // Set a count for every item handled
                 percent = (int)(((double)i / (double)(_MyTable.Rows.Count)) * 100);
@@ -425,7 +442,15 @@ namespace CheckAllItemsSiteDirectory
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             buttonCancelCheck.Visible = false;
-            buttonExportXML.Visible = true;
+            // A failure inside the check is shown, and its partial results are not offered.
+            if (e.Error != null)
+            {
+                ShowException(e.Error);
+            }
+            else
+            {
+                buttonExportXML.Visible = true;
+            }
 
 
 
@@ -457,7 +482,8 @@ namespace CheckAllItemsSiteDirectory
         private void buttonCancelCheck_Click(object sender, EventArgs e)
         {
             backgroundWorker1.CancelAsync();
-            buttonExportXML.Visible = true;
+            // The site call under way still ends first; RunWorkerCompleted offers the export then.
+            buttonExportXML.Visible = !backgroundWorker1.IsBusy;
         }
         #endregion // button cancel
     }

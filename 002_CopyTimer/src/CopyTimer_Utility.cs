@@ -131,7 +131,9 @@ namespace CopyTimer
                     fromStream = MyHttpWebResponseRead.GetResponseStream();    // Finally a stream to read from
                     // ContentLength is taken from the GET response and sizes both the copy buffer
                     // and the PUT request. The body written must match it exactly, or the PUT
-                    // request stream rejects the write or the close.
+                    // request stream rejects the write or the close. A reply without a length
+                    // (chunked) gives -1: the copy then reads BUFFER_SIZE bytes at a time and the
+                    // PUT is sent chunked.
                     nLen = MyHttpWebResponseRead.ContentLength;                         // The size of our web request and where we will stop our loop
                 }
                 else // Otherwise its a local file
@@ -177,7 +179,8 @@ namespace CopyTimer
                     MyHttpWebRequestWrite = (HttpWebRequest)WebRequest.CreateDefault(destinationUri);
                     // HttpWebRequest requires ContentLength to be set before GetRequestStream is
                     // called; after that it can no longer be changed.
-                    MyHttpWebRequestWrite.ContentLength = nLen;
+                    if (nLen >= 0) MyHttpWebRequestWrite.ContentLength = nLen;
+                    else MyHttpWebRequestWrite.SendChunked = true;
                     MyHttpWebRequestWrite.Credentials = credentialCache;
                     MyHttpWebRequestWrite.Method = "PUT";
                     MyHttpWebRequestWrite.Timeout = requestTimeout;                 // Be as same as possible as other WebDav operations
@@ -196,13 +199,13 @@ namespace CopyTimer
                 //-------------------
                 // Copy File
                 //------------------
-                byte[] nFileData = new byte[nLen];
+                byte[] nFileData = new byte[nLen < 0 ? BUFFER_SIZE : nLen];
                 while (true)
                 {
                     // The loop ends only when Read returns 0. A single Read may return fewer bytes
                     // than requested, so the loop keeps reading, and TransferSize counts what was
                     // actually written.
-                    int nRead = fromStream.Read(nFileData, 0, (int)nLen);
+                    int nRead = fromStream.Read(nFileData, 0, nFileData.Length);
 
                     if (nRead == 0)
                         break;
@@ -216,10 +219,9 @@ namespace CopyTimer
                 if (destinationUri != null)     // Create an HTTP put request if a URL
                 {
                     // The PUT is only sent and answered when GetResponse is called after all bytes
-                    // are written. Only 201 Created counts as success here, so a 200 or 204 reply
-                    // on overwriting an existing file is reported as an error.
+                    // are written. 201 Created answers a new file, 200 or 204 an overwritten one.
                     MyHttpWebResponseWrite = (HttpWebResponse)MyHttpWebRequestWrite.GetResponse();
-                    if (MyHttpWebResponseWrite.StatusCode == HttpStatusCode.Created) // Success
+                    if (MyHttpWebResponseWrite.StatusCode == HttpStatusCode.Created || MyHttpWebResponseWrite.StatusCode == HttpStatusCode.OK || MyHttpWebResponseWrite.StatusCode == HttpStatusCode.NoContent) // Success
                     {
 
                         result.OperationEndTime = DateTime.Now;
@@ -287,14 +289,13 @@ namespace CopyTimer
                             }
                             else if (MyHttpWebResponseError.StatusCode == HttpStatusCode.Conflict)
                             {
-                                // A 409 Conflict after the body was fully written still counts as
-                                // success when every byte announced in ContentLength was sent. For
-                                // example, a 5000 byte file with TransferSize 5000 reports
-                                // success, while TransferSize 3000 reports a failed upload.
-                                if (nLen == result.TransferSize) // Success
+                                // A 409 Conflict means the server refused the file, for example
+                                // because its parent folder is missing, even when every byte
+                                // announced in ContentLength was sent.
+                                if (nLen == result.TransferSize) // Refused after the whole body
                                 {
-                                    result.Message = "Success but HTTP Status Code: " + MyHttpWebResponseError.StatusCode;
-                                    result.Success = true;
+                                    result.Message = "Failed. Upload was refused with HTTP Status Code: " + MyHttpWebResponseError.StatusCode;
+                                    result.Success = false;
                                 }
                                 else
                                 {
@@ -428,6 +429,7 @@ namespace CopyTimer
                         result.Message = "Error: " + MyHttpWebResponse.StatusDescription;
                         result.Success = false;
                     }
+                    MyHttpWebResponse.Close();
                 }
                 else
                 {
@@ -566,6 +568,7 @@ namespace CopyTimer
                         result.Message = "Error: " + MyHttpWebResponse.StatusDescription;
                         result.Success = false;
                     }
+                    MyHttpWebResponse.Close();
                 }
                 else
                 {
@@ -706,6 +709,7 @@ namespace CopyTimer
                         result.Message = "Error: " + MyHttpWebResponse.StatusDescription;
                         result.Success = false;
                     }
+                    MyHttpWebResponse.Close();
                 }
                 else
                 {
@@ -841,12 +845,12 @@ namespace CopyTimer
                         nsMgr.AddNamespace("D", "DAV:");
 
                         // Look for iscollection and parse response
-                        XmlNodeList XNL = propertyDoc.SelectNodes("/D:multistatus/D:response[D:propstat/D:prop/D:iscollection]", nsMgr);
+                        XmlNodeList XNL = propertyDoc.SelectNodes("/D:multistatus/D:response[D:propstat/D:prop/D:iscollection = '1']", nsMgr);
 
                         // Depth 0 limits the PROPFIND reply to the resource itself, so at most one
-                        // response element can carry iscollection. Exactly one match means a
-                        // folder. Any other successful reply, including one with no iscollection
-                        // property at all, is treated as a file.
+                        // response element can carry iscollection. Exactly one match, with the
+                        // value 1, means a folder. Any other successful reply, including one with
+                        // iscollection 0 or no iscollection property at all, is treated as a file.
                         if (XNL.Count == 1)
                         {
                             return ResourceState.Folder;
@@ -1015,14 +1019,13 @@ namespace CopyTimer
 
             IFormatProvider culture = new CultureInfo("en-US", false);
 
-            // Message is inserted as element text without escaping. A message containing '<' or
-            // '&' produces malformed XML.
+            // Message is escaped, since exception texts and status descriptions may hold '<' or '&'.
             string sOperationResult =
             String.Format("<Results Success='{0}' Start='{1}' End='{2}' ", this.bSuccess, this.dtOperationStartTime.ToString(), this.dtOperationEndTime.ToString()) +
             String.Format("OperationTime='{0}' TransferSize='{1}'>{2}</Results>",
                 ((this.dtOperationEndTime - this.dtOperationStartTime).TotalSeconds).ToString(culture),
                 this.TransferSize,
-                this.strMessage);
+                System.Security.SecurityElement.Escape(this.strMessage));
 
             return sOperationResult;
         }

@@ -9,6 +9,7 @@ using CopyTimer.ResultsList;
 using CopyTimer.ResultsView;
 using System.Net.NetworkInformation;
 using System.Management;
+using System.Security;
 
 namespace CopyTimer
 {
@@ -183,11 +184,11 @@ namespace CopyTimer
             Console.WriteLine("Description: {0}", currentEthernetDescription);
             Console.WriteLine("{0}Test now running. Do not close this window.{0}", Environment.NewLine);
 
-            // Values are joined into the XML without escaping. An apostrophe or '<' in any of them
-            // would break the document.
+            // Values are joined into the XML as they are, but for the ping text, which may hold an
+            // exception's text and is escaped.
             strXMLResults = strXMLResults + "<IPAddress IP='" + currentIP.ToString() + "'/>";
             strXMLResults = strXMLResults + "<Server HOST='" + server_name.Host.ToString() + "'/>";
-            strXMLResults = strXMLResults + "<PingTime Ping='" + ping_time + "'/>";
+            strXMLResults = strXMLResults + "<PingTime Ping='" + SecurityElement.Escape(ping_time) + "'/>";
             strXMLResults = strXMLResults + "<Ethernet Card='" + currentEthernetDescription.ToString() + "'/>";
             strXMLResults = strXMLResults + "<Copytimer Version='" + CopytimerVersion + "'/>";
             strXMLResults = strXMLResults + "<ResultsList Name='" + ResultsListName + "'/>";
@@ -199,7 +200,7 @@ namespace CopyTimer
             // The warm-up copies the same source to the same local target as the first timed
             // download that follows. Its time is kept apart from the totals, and the iFileSize1 it
             // sets is overwritten at the first timed download.
-            UtilityOperationResults results = DoOperation(ActionType.Copy, SiteURL + "File1.doc", sGUID + "_" + "File1.doc");
+            UtilityOperationResults results = DoOperation(ActionType.Copy, SiteURL + File1, sGUID + "_" + File1);
             warmupTime = results.OperationTime.TotalSeconds;
             iFileSize1 = results.TransferSize;
             warmupMsg = results.Message;
@@ -208,26 +209,26 @@ namespace CopyTimer
 
             strXMLResults = strXMLResults + "<WarmUp Time='" + warmupTime.ToString(culture) + "' " +
                 "Status='" + warmupSuccess.ToString() + "' " +
-                "Message='" + warmupMsg.ToString() + "'/>";
+                "Message='" + SecurityElement.Escape(warmupMsg) + "'/>";
 
 
             //Downloading the first file
             Console.WriteLine("Tests now running..{0}", Environment.NewLine);
-            results = DoOperation(ActionType.Copy, SiteURL + "File1.doc", sGUID + "_" + "File1.doc");
+            results = DoOperation(ActionType.Copy, SiteURL + File1, sGUID + "_" + File1);
             dFileDLTime1 = results.OperationTime.TotalSeconds;
             iFileSize1 = results.TransferSize;
             FileDL1Msg = results.Message;
             FileDL1Success = results.Success;
 
             //Downloading the second file            
-            results = DoOperation(ActionType.Copy, SiteURL + "File2.doc", sGUID + "_" + "File2.doc");
+            results = DoOperation(ActionType.Copy, SiteURL + File2, sGUID + "_" + File2);
             dFileDLTime2 = results.OperationTime.TotalSeconds;
             iFileSize2 = results.TransferSize;
             FileDL2Msg = results.Message;
             FileDL2Success = results.Success;
 
             //Downloading the third file            
-            results = DoOperation(ActionType.Copy, SiteURL + "File3.doc", sGUID + "_" + "File3.doc");
+            results = DoOperation(ActionType.Copy, SiteURL + File3, sGUID + "_" + File3);
             dFileDLTime3 = results.OperationTime.TotalSeconds;
             iFileSize3 = results.TransferSize;
             FileDL3Msg = results.Message;
@@ -237,19 +238,19 @@ namespace CopyTimer
             results = DoOperation(ActionType.MD, "", SiteURL + MachineName);
 
             //Uploading the first file            
-            results = DoOperation(ActionType.Copy, sGUID + "_" + "File1.doc", SiteURL + MachineName + "/" + sGUID + "_" + "File1.doc");
+            results = DoOperation(ActionType.Copy, sGUID + "_" + File1, SiteURL + MachineName + "/" + sGUID + "_" + File1);
             dFileULTime1 = results.OperationTime.TotalSeconds;
             FileUL1Msg = results.Message;
             FileUL1Success = results.Success;
 
             //Uploading the second file            
-            results = DoOperation(ActionType.Copy, sGUID + "_" + "File2.doc", SiteURL + MachineName + "/" + sGUID + "_" + "File2.doc");
+            results = DoOperation(ActionType.Copy, sGUID + "_" + File2, SiteURL + MachineName + "/" + sGUID + "_" + File2);
             dFileULTime2 = results.OperationTime.TotalSeconds;
             FileUL2Msg = results.Message;
             FileUL2Success = results.Success;
 
             //Uploading the third file            
-            results = DoOperation(ActionType.Copy, sGUID + "_" + "File3.doc", SiteURL + MachineName + "/" + sGUID + "_" + "File3.doc");
+            results = DoOperation(ActionType.Copy, sGUID + "_" + File3, SiteURL + MachineName + "/" + sGUID + "_" + File3);
             dFileULTime3 = results.OperationTime.TotalSeconds;
             FileUL3Msg = results.Message;
             FileUL3Success = results.Success;
@@ -260,14 +261,14 @@ namespace CopyTimer
 			iTotalTransferSize = (iFileSize1 + iFileSize2 + iFileSize3) / 2;
 			
             //Deleting the downloaded files            
-            results = DoOperation(ActionType.Delete, "", sGUID + "_" + "File1.doc");
-            results = DoOperation(ActionType.Delete, "", sGUID + "_" + "File2.doc");
-            results = DoOperation(ActionType.Delete, "", sGUID + "_" + "File3.doc");
+            results = DoOperation(ActionType.Delete, "", sGUID + "_" + File1);
+            results = DoOperation(ActionType.Delete, "", sGUID + "_" + File2);
+            results = DoOperation(ActionType.Delete, "", sGUID + "_" + File3);
 
             //Deleting the uploaded files            
-            results = DoOperation(ActionType.Delete, "", SiteURL + MachineName + "/" + sGUID + "_" + "File1.doc");
-            results = DoOperation(ActionType.Delete, "", SiteURL + MachineName + "/" + sGUID + "_" + "File2.doc");
-            results = DoOperation(ActionType.Delete, "", SiteURL + MachineName + "/" + sGUID + "_" + "File3.doc");
+            results = DoOperation(ActionType.Delete, "", SiteURL + MachineName + "/" + sGUID + "_" + File1);
+            results = DoOperation(ActionType.Delete, "", SiteURL + MachineName + "/" + sGUID + "_" + File2);
+            results = DoOperation(ActionType.Delete, "", SiteURL + MachineName + "/" + sGUID + "_" + File3);
 
             //Deleting the upload folder                        
             results = DoOperation(ActionType.RD, "", SiteURL + MachineName);
@@ -436,10 +437,10 @@ namespace CopyTimer
         private static void LogXMLResults(ActionType Action, string Source, string Target, UtilityOperationResults Results)
         {
             // Each operation adds one Test element. It holds an Operation element followed by
-            // whatever UtilityOperationResults.ToString gives.
+            // whatever UtilityOperationResults.ToString gives. Paths and messages are escaped.
             strXMLResults = strXMLResults + string.Format(@"<Test>{0}{1}</Test>",
-                string.Format(@"<Operation Action='{0}' Source='{1}' Target='{2}' Success='{3}' Message='{4}'/>", Action, Source, Target,
-                Results.Success, Results.Message), Results.ToString());
+                string.Format(@"<Operation Action='{0}' Source='{1}' Target='{2}' Success='{3}' Message='{4}'/>", Action, SecurityElement.Escape(Source), SecurityElement.Escape(Target),
+                Results.Success, SecurityElement.Escape(Results.Message)), Results.ToString());
         }
 
         private static void SaveResults(string ResultsListName)
@@ -447,9 +448,9 @@ namespace CopyTimer
             try
             {
                 string machinename = System.Environment.MachineName;
-                string resultstitle = String.Format("{0} {1:dd/MM/yy hh:mm:ss}", machinename, DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                string resultstitle = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1:dd/MM/yy hh:mm:ss}", machinename, DateTime.Now);
                 // hh is the 12-hour clock, so a morning and an evening run on the same day can
-                // produce the same file name.
+                // produce the same file name; the later run then replaces the file.
                 string fileout = String.Format("{0} {1:ddMMyy hhmmss}.xml", machinename, DateTime.Now);
                 string uploadresults = "";
                 IFormatProvider culture = new System.Globalization.CultureInfo("en-US", false);
@@ -494,7 +495,7 @@ namespace CopyTimer
                 }
 
                 // saves the file locally
-                FileStream fs = new FileStream(fileout, FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fs = new FileStream(fileout, FileMode.Create, FileAccess.Write);
                 // GetBytes emits no byte order mark, so the file starts directly with the XML
                 // declaration.
                 byte[] info = new System.Text.UTF8Encoding(true).GetBytes(strXMLResults);
@@ -512,26 +513,26 @@ namespace CopyTimer
                 datain = datain + "<Field Name='IP'>" + currentIP.ToString() + "</Field>";
                 datain = datain + "<Field Name='EthernetCard'>" + currentEthernetDescription.ToString() + "</Field>";
                 datain = datain + "<Field Name='WarmupTime'>" + warmupTime.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='WarmupMsg'>" + warmupMsg + "</Field>";
-                datain = datain + "<Field Name='Ping'>" + ping_time.ToString() + "</Field>";
+                datain = datain + "<Field Name='WarmupMsg'>" + SecurityElement.Escape(warmupMsg) + "</Field>";
+                datain = datain + "<Field Name='Ping'>" + SecurityElement.Escape(ping_time) + "</Field>";
                 datain = datain + "<Field Name='FileDLTime1'>" + dFileDLTime1.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='FileDL1Success'>" + FileDL1Msg + "</Field>";
+                datain = datain + "<Field Name='FileDL1Success'>" + SecurityElement.Escape(FileDL1Msg) + "</Field>";
                 datain = datain + "<Field Name='FileULTime1'>" + dFileULTime1.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='FileUL1Success'>" + FileUL1Msg + "</Field>";
+                datain = datain + "<Field Name='FileUL1Success'>" + SecurityElement.Escape(FileUL1Msg) + "</Field>";
                 datain = datain + "<Field Name='FileBytes1'>" + iFileSize1 + "</Field>";
                 datain = datain + "<Field Name='FileDLTime2'>" + dFileDLTime2.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='FileDL2Success'>" + FileDL2Msg + "</Field>";
+                datain = datain + "<Field Name='FileDL2Success'>" + SecurityElement.Escape(FileDL2Msg) + "</Field>";
                 datain = datain + "<Field Name='FileULTime2'>" + dFileULTime2.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='FileUL2Success'>" + FileUL2Msg + "</Field>";
+                datain = datain + "<Field Name='FileUL2Success'>" + SecurityElement.Escape(FileUL2Msg) + "</Field>";
                 datain = datain + "<Field Name='FileBytes2'>" + iFileSize2 + "</Field>";
                 datain = datain + "<Field Name='FileDLTime3'>" + dFileDLTime3.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='FileDL3Success'>" + FileDL3Msg + "</Field>";
+                datain = datain + "<Field Name='FileDL3Success'>" + SecurityElement.Escape(FileDL3Msg) + "</Field>";
                 datain = datain + "<Field Name='FileULTime3'>" + dFileULTime3.ToString(culture) + "</Field>";
-                datain = datain + "<Field Name='FileUL3Success'>" + FileUL3Msg + "</Field>";
+                datain = datain + "<Field Name='FileUL3Success'>" + SecurityElement.Escape(FileUL3Msg) + "</Field>";
                 datain = datain + "<Field Name='FileBytes3'>" + iFileSize3 + "</Field>";
-                // The Details text is placed in InnerXml unescaped. Quotes are fine here, but '<'
-                // or '&' in a log line makes the batch fail to parse.
-                datain = datain + "<Field Name='Details'>" + activitydetails + "</Field></Method>";
+                // The messages, the ping text and the Details text are escaped: a '<' or '&' in
+                // them would make the batch fail to parse.
+                datain = datain + "<Field Name='Details'>" + SecurityElement.Escape(activitydetails) + "</Field></Method>";
 
                 XmlDocument doc = new XmlDocument();
 
@@ -574,13 +575,13 @@ namespace CopyTimer
                     // The closing tag is placed right after the file bytes. fin.Length must not
                     // change between the allocation and this copy.
                     b.CopyTo(data, (int)fin.Length);
+                    // close the file stream
+                    fin.Close();
 
                     // to place an attachment in a list
                     string fileURL = listsListItems.AddAttachment(ResultsListName, enewID, "Results.xml", data);
                     Output.WriteLine("Results File posted to: " + fileURL);
                     uploadresults = "Results File posted to: " + fileURL;
-                    // close the file stream
-                    fin.Close();
                 }
                 else
                 {

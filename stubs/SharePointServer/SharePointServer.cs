@@ -539,7 +539,7 @@ namespace SharePointServer
                         return;
                     }
                     string prop = isFolder ? "<D:iscollection>1</D:iscollection><D:resourcetype><D:collection /></D:resourcetype>"
-                        : "<D:getcontentlength>" + new FileInfo(local).Length + "</D:getcontentlength><D:resourcetype />";
+                        : "<D:iscollection>0</D:iscollection><D:getcontentlength>" + new FileInfo(local).Length + "</D:getcontentlength><D:resourcetype />";
                     byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><D:multistatus xmlns:D=\"DAV:\"><D:response><D:href>" +
                         Escape(context.Request.Url.AbsoluteUri) + "</D:href><D:propstat><D:prop>" + prop +
                         "</D:prop><D:status>HTTP/1.1 200 OK</D:status></D:propstat></D:response></D:multistatus>");
@@ -566,7 +566,7 @@ namespace SharePointServer
                     }
                     using (FileStream file = File.Create(local))
                         context.Request.InputStream.CopyTo(file);
-                    response.StatusCode = 201;
+                    response.StatusCode = isFile ? 204 : 201; // replaced or created
                     return;
                 case "MKCOL":
                     response.StatusCode = isFolder || isFile ? 405 : !Directory.Exists(Path.GetDirectoryName(local)) ? 409 : 201;
