@@ -128,16 +128,16 @@ namespace SharePointTools.Tests
         }
 
         [Fact]
-        public void ViewDifferencesCountAPartOnOneSideOnlyForCalendarStylesAlone()
+        public void ViewDifferencesCountAPartOnOneSideOnlyButForViewData()
         {
             var doc = new XmlDocument();
-            doc.LoadXml("<View><ViewData><FieldRef Name=\"Title\" /></ViewData><CalendarViewStyles /></View>");
-            var a = new View { DisplayName = "Calendar", ViewData = doc.DocumentElement.FirstChild, CalendarViewStyles = doc.DocumentElement.LastChild };
+            doc.LoadXml("<View><ViewData><FieldRef Name=\"Title\" /></ViewData><Where /><CalendarViewStyles /></View>");
+            var a = new View { DisplayName = "Calendar", ViewData = doc.DocumentElement.FirstChild, Where = doc.DocumentElement.ChildNodes[1], CalendarViewStyles = doc.DocumentElement.LastChild };
             var b = new View { DisplayName = "Calendar" };
 
             var differences = views.GetDifferences(new List<View> { a }, new List<View> { b });
 
-            Assert.Equal("CalendarViewStyles", Join(differences.Single().Differences));
+            Assert.Equal("Where,CalendarViewStyles", Join(differences.Single().Differences));
             Assert.Same(b, differences.Single().ComparedView);
             Assert.Empty(views.GetDifferences(new List<View> { b }, new List<View> { new View { DisplayName = "Calendar" } }));
         }
@@ -194,6 +194,10 @@ namespace SharePointTools.Tests
             views.Delete(siteB, tasksB, copy, null);
             siteB = Connect("/sites/b");
             Assert.DoesNotContain(ListOf(siteB, "Tasks").Views, v => v.DisplayName == "Due Soon");
+
+            // A view without totals is copied too.
+            dueSoon.Aggregations = null;
+            Assert.True(views.Copy(siteA, siteB, tasksA, dueSoon, false, null));
         }
 
         [Fact]

@@ -93,6 +93,23 @@ namespace SharePointTools.Tests
                 tvB.SelectedNode = tvB.Nodes["0d000000-0000-0000-0000-000000000003"];
                 Assert.EndsWith("(Calendar):\n> Exists only on site " + standIn.Url("/sites/b") + ".\n", label.Text);
 
+                // Copy To and Delete act on a view alone; checked views go when tree A is reloaded.
+                var menu = Control<ContextMenuStrip>(main, "cmsTreeViewA");
+                var copyTo = Control<ToolStripMenuItem>(main, "copyToToolStripMenuItemA");
+                tvA.SelectedNode = tasksA.Nodes["Views"].Nodes["0c100000-0000-0000-0000-000000000003"];
+                menu.Show(tvA, Point.Empty);
+                menu.Close();
+                Assert.True(copyTo.Enabled);
+                tvA.SelectedNode = tasksA.Nodes["Views"];
+                menu.Show(tvA, Point.Empty);
+                menu.Close();
+                Assert.False(copyTo.Enabled);
+                var selectedViews = (System.Collections.ICollection)Static(typeof(Main), ProgramType, "selectedViews");
+                tasksA.Checked = true;
+                Assert.Equal(4, selectedViews.Count);
+                Control<ToolStripMenuItem>(main, "refreshToolStripMenuItemA").PerformClick();
+                Assert.Empty(selectedViews);
+
                 Control<ToolStripMenuItem>(main, "disconnectToolStripMenuItemB").PerformClick();
                 Assert.Empty(tvB.Nodes);
                 Assert.Null(Static(typeof(Main), ProgramType, "differences"));

@@ -71,9 +71,9 @@ namespace SharePointTools.Tests
         }
 
         [Fact]
-        public void AnEntryThatIsNoHandlerIsDroppedAndOneWithoutACommaEndsTheLoading()
+        public void AnEntryThatIsNoHandlerOrHasNoCommaIsDroppedAndTheRestLoaded()
         {
-            Assert.Equal("Handler", Loaded(
+            Assert.Equal("Handler,Handler", Loaded(
                 Add("Other", "SharePointTools.Tests.PipelineTests+NotAHandler, SharePointTools.Tests") +
                 Add("First", HandlerType) +
                 Add("Malformed", "NoComma") +

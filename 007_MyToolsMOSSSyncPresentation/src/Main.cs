@@ -458,9 +458,10 @@ namespace My.Tools.MOSSSync.Presentation
         /// </summary>
         private KeyValuePair<DialogResult, Site> OpenFormToConnect()
         {
-            var frmConnect = new Connect();
-
-            return new KeyValuePair<DialogResult, Site>(frmConnect.ShowDialog(), frmConnect.SiteObject);
+            using (var frmConnect = new Connect())
+            {
+                return new KeyValuePair<DialogResult, Site>(frmConnect.ShowDialog(), frmConnect.SiteObject);
+            }
         }
 
         /// <summary>
@@ -557,6 +558,10 @@ namespace My.Tools.MOSSSync.Presentation
                     if (site.Lists.Count > 0)
                     {
                         treeView.Nodes.Clear();
+
+                        // The checked views of tree A go with its old nodes.
+                        if (treeView == tvA)
+                            Program.selectedViews.Clear();
 
                         // Dock is set only on the first build, when the designer-hidden tree is
                         // revealed.
@@ -763,6 +768,12 @@ namespace My.Tools.MOSSSync.Presentation
                         contextMenuStrip.Items[copyToToolStripMenuItem].Enabled = false;
                         contextMenuStrip.Items[deleteToolStripMenuItem].Enabled = false;
                     }
+                }
+                else
+                {
+                    // A "Views" group node has no object of its own.
+                    contextMenuStrip.Items[copyToToolStripMenuItem].Enabled = false;
+                    contextMenuStrip.Items[deleteToolStripMenuItem].Enabled = false;
                 }
             }
         }

@@ -97,9 +97,8 @@ namespace ZALNETRO.MOSS.CustomTasks
                 }
                 //set properties of profile
                 string propName = null;
-                // This takes the text after the last colon, so a user name that itself holds a
-                // colon reaches GetAllProperties shortened.
-                string loginName = accountName.Substring(accountName.LastIndexOf(":") + 1);
+                // The membership user name, whole even when it holds a colon.
+                string loginName = membershipUser.UserName;
                 try
                 {
                     SettingsPropertyValueCollection properties = provider.GetAllProperties(loginName);

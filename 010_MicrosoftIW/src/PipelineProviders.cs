@@ -160,15 +160,11 @@ namespace Microsoft.IW
 
                             // Each entry is read as "ClassName, AssemblyName": the text before the
                             // first comma names the class and the rest is passed to Assembly.Load.
-                            // With no comma, IndexOf returns -1 and Substring throws. That throw
-                            // lands in the outer catch, so one malformed entry ends the loop and
-                            // every later entry is skipped.
-                            className = assembly.Substring(0, assembly.IndexOf(",")).Trim();
-                            // The +1 skips the comma itself. Because className was trimmed,
-                            // leading spaces before the comma shift this offset. For "A.B , Lib",
-                            // className is "A.B" (length 3), so the assembly name comes out as ",
-                            // Lib" rather than "Lib".
-                            assemblyName = assembly.Substring(className.Length + 1).Trim();
+                            // An entry with no comma gives its whole text to both, so its load
+                            // fails and is logged below, and the later entries are still read.
+                            className = assembly.Split(',')[0].Trim();
+                            // The +1 skips the comma itself, wherever spaces stand around it.
+                            assemblyName = assembly.Substring(assembly.IndexOf(",") + 1).Trim();
 
                             IAlertNotifyHandler alertPipe = null;
 

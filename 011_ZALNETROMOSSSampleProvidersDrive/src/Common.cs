@@ -137,7 +137,8 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
                     {
                         if (w.Sites.Count > 0)
                         {
-                            siteUrl = w.Sites[0].Url;
+                            using (SPSite firstSite = w.Sites[0])
+                                siteUrl = firstSite.Url;
                             break;
                         }
 
@@ -189,8 +190,11 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
                     // The provider manager is built from the first site collection of the web
                     // application and the default zone's IIS instance id, not from the site that
                     // was typed in.
+                    string firstSiteUrl;
+                    using (SPSite firstSite = site.WebApplication.Sites[0])
+                        firstSiteUrl = firstSite.ServerRelativeUrl;
                     ImportProviderManager pm =
-                        new ImportProviderManager(site.WebApplication.Sites[0].ServerRelativeUrl,
+                        new ImportProviderManager(firstSiteUrl,
                             site.WebApplication.GetIisSettingsWithFallback(SPUrlZone.Default).PreferredInstanceId);
 
 
@@ -210,20 +214,23 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
         }
 
         /// <summary>
-        /// Runs every configured provider against the first site found in the farm, so the profile
-        /// store is the one reached through that site's server context.
+        /// Runs every configured provider against the given site, or the first site found in the
+        /// farm, so the profile store is the one reached through that site's server context. With
+        /// a site the providers come from its web application's web.config, as in
+        /// AppImportOneProvider; without one, from the application's configuration.
         /// </summary>
-        public void AppImportAllProviders()
+        public void AppImportAllProviders(string siteUrl = null)
         {
             string currentProfile = string.Empty;
 
-            using(SPSite site=new SPSite(GetAnySiteUrl()))
+            using(SPSite site=new SPSite(siteUrl ?? GetAnySiteUrl()))
             {
                 ProfileImport profileImport = new ProfileImport();
 
                 ServerContext context = ServerContext.GetContext(site);
                 UserProfileManager upm = new UserProfileManager(context);
-                ImportProviderManager ipm = new ImportProviderManager();
+                ImportProviderManager ipm = siteUrl == null ? new ImportProviderManager() :
+                    new ImportProviderManager(site.ServerRelativeUrl, site.WebApplication.GetIisSettingsWithFallback(SPUrlZone.Default).PreferredInstanceId);
                 ImportProviderCollection pc = ipm.Providers;
 
                 // Each provider has its own try block, so one failing provider raises ImportError

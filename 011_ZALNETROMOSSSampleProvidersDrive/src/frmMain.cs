@@ -73,13 +73,15 @@ namespace ZALNETRO.MOSS.SampleProviders.Driver
         }
 
         /// <summary>
-        /// Runs the same all-provider import as the App.config button.
+        /// Imports every provider of the Shared Services web application's web.config, through its
+        /// first site.
         /// </summary>
         private void cmdSspImportAll_Click(object sender, EventArgs e)
         {
             try
             {
-                importer.AppImportAllProviders();
+                using (SPSite sspSite = Common.GetSspWebApplication().Sites[0])
+                    importer.AppImportAllProviders(sspSite.Url);
             }
             catch (Exception ex)
             {

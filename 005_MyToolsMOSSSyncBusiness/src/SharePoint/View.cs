@@ -171,38 +171,37 @@ namespace My.Tools.MOSSSync.Business.SharePoint
                     // FindByDisplayName, which ignore case.
                     if (viewA.DisplayName == viewB.DisplayName)
                     {
-                        // GroupBy, OrderBy, Where, Fields and ViewData count as different only
-                        // when both sides have them; a part present on one side only is not
-                        // reported.
-                        if (viewA.GroupBy != null && viewB.GroupBy != null)
+                        // GroupBy, OrderBy, Where and Fields differ when only one side has them;
+                        // ViewData counts as different only when both sides have it.
+                        if (viewA.GroupBy != null || viewB.GroupBy != null)
                         {
                             // The comparison is on raw OuterXml text, so differences in attribute
                             // order or whitespace are reported as differences.
-                            if (viewA.GroupBy.OuterXml != viewB.GroupBy.OuterXml)
+                            if (viewA.GroupBy == null || viewB.GroupBy == null || viewA.GroupBy.OuterXml != viewB.GroupBy.OuterXml)
                             {
                                 differenceType.Add(ViewDifferenceType.GroupBy);
                             }
                         }
 
-                        if (viewA.OrderBy != null && viewB.OrderBy != null)
+                        if (viewA.OrderBy != null || viewB.OrderBy != null)
                         {
-                            if (viewA.OrderBy.OuterXml != viewB.OrderBy.OuterXml)
+                            if (viewA.OrderBy == null || viewB.OrderBy == null || viewA.OrderBy.OuterXml != viewB.OrderBy.OuterXml)
                             {
                                 differenceType.Add(ViewDifferenceType.OrderBy);
                             }
                         }
 
-                        if (viewA.Where != null && viewB.Where != null)
+                        if (viewA.Where != null || viewB.Where != null)
                         {
-                            if (viewA.Where.OuterXml != viewB.Where.OuterXml)
+                            if (viewA.Where == null || viewB.Where == null || viewA.Where.OuterXml != viewB.Where.OuterXml)
                             {
                                 differenceType.Add(ViewDifferenceType.Where);
                             }
                         }
 
-                        if (viewA.Fields != null && viewB.Fields != null)
+                        if (viewA.Fields != null || viewB.Fields != null)
                         {
-                            if (viewA.Fields.OuterXml != viewB.Fields.OuterXml)
+                            if (viewA.Fields == null || viewB.Fields == null || viewA.Fields.OuterXml != viewB.Fields.OuterXml)
                             {
                                 differenceType.Add(ViewDifferenceType.Fields);
                             }
@@ -321,10 +320,11 @@ namespace My.Tools.MOSSSync.Business.SharePoint
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // Per-list failures are recorded as null and not rethrown, so one failing list
-                    // does not stop the remaining lists.
+                    // Per-list failures are logged and recorded as null, not rethrown, so one
+                    // failing list does not stop the remaining lists.
+                    Logger.Log("An error occured while trying to copy view " + view.DisplayName + " to list " + list.Title + " on site " + site.Url + ". Error details: " + ex.ToString());
                     copies.Add(list.Title, null);
                 }
             }
@@ -384,15 +384,16 @@ namespace My.Tools.MOSSSync.Business.SharePoint
                 // unchanged.
                 XmlNode fieldsView = view.Fields.Clone();
                 XmlNode query = view.Query.Clone();
-                XmlNode aggregations = view.Aggregations.Clone();
+                XmlNode aggregations = view.Aggregations != null ? view.Aggregations.Clone() : null;
 
                 foreach (string key in fields.Keys)
                 {
-                    // Plain text replacement over the whole inner XML, so a key that occurs inside
-                    // another name or value is replaced there as well.
-                    fieldsView.InnerXml = fieldsView.InnerXml.Replace(key, fields[key]);
-                    query.InnerXml = query.InnerXml.Replace(key, fields[key]);
-                    aggregations.InnerXml = aggregations.InnerXml.Replace(key, fields[key]);
+                    // Only whole quoted attribute values (Name="key") are replaced, so a key that
+                    // occurs inside another name or a value stays as it is.
+                    fieldsView.InnerXml = fieldsView.InnerXml.Replace("\"" + key + "\"", "\"" + fields[key] + "\"");
+                    query.InnerXml = query.InnerXml.Replace("\"" + key + "\"", "\"" + fields[key] + "\"");
+                    if (aggregations != null)
+                        aggregations.InnerXml = aggregations.InnerXml.Replace("\"" + key + "\"", "\"" + fields[key] + "\"");
                 }
 
                 DTO.SharePoint.View viewOriginal = FindByDisplayName(listB, view.DisplayName);
