@@ -45,7 +45,8 @@ namespace SharePointTools.Tests
         }
 
         /// <summary>
-        /// Starts the check (unless already started) and pumps messages until the worker has reported its completion.
+        /// Starts the check (unless already started) and pumps messages until the worker has reported
+        /// its completion.
         /// </summary>
         void CheckEachSite(bool start = true)
         {
